@@ -22,6 +22,7 @@ public class Move_Player : MonoBehaviour
     {
         rigidbody = GetComponent<Rigidbody2D>();
         status_jump = false;
+        player_stop = false;
     }
 
     /// <summary>

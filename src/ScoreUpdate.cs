@@ -79,6 +79,9 @@ check_time=time;
 						// gives 2 points per second.
 						if (time < 0) {
 								cur_Score++;
+								if (cur_Score > BestScore) {
+										status_Save_cur_Score = true;
+								}
 								status_Update_cur_Score = true;
 								time = check_time;
 						}

@@ -69,6 +69,12 @@ public class Magaz_MAIN : MonoBehaviour
 		}
 	}
 
+	public void Show_Magaz_Main()
+	{
+		Instantiate(Sound_but, transform.position, transform.rotation);
+		status_Magaz_activate = true;
+	}
+
 	public void Hide_Magaz_Main()
 	{
 		Instantiate(Sound_but, transform.position, transform.rotation);

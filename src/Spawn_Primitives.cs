@@ -42,7 +42,7 @@ public class Spawn_Primitives : MonoBehaviour {
 				rnd = Random.Range (0, Primitives.Length);
 			// Random.Range with float bounds gives a value from -1 up to 1; it both tilts the
 			// spawner and shifts spawn x around 5.
-			rnd2=Random.Range(-1,1);
+			rnd2=Random.Range(-1f,1f);
 				transform.Rotate(0f,0f,rnd2);
 				Instantiate (Primitives [rnd], new Vector3 (5f-rnd2, transform.position.y, transform.position.z), transform.rotation);
 				time_spawn = time_check;

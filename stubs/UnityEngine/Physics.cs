@@ -81,6 +81,7 @@ namespace UnityEngine
         {
             float dt = Time.fixedDeltaTime;
             var boxes = Boxes();
+            var solids = boxes.Where(b => !b.isTrigger && b.GetComponent<Rigidbody2D>() == null).ToList();
             foreach (var body in Engine.Live().Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null && !b.isKinematic))
             {
                 body.velocity.x += body.force.x * dt;
@@ -94,7 +95,7 @@ namespace UnityEngine
 
                 var box = body.GetComponent<BoxCollider2D>();
                 if (box == null || box.isTrigger) continue;
-                foreach (var solid in boxes.Where(b => b != box && !b.isTrigger && b.GetComponent<Rigidbody2D>() == null))
+                foreach (var solid in solids)
                 {
                     float ox = box.Overlap(solid, 0), oy = box.Overlap(solid, 1);
                     if (ox <= 0 || oy <= 0) continue;

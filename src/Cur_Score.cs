@@ -48,7 +48,7 @@ public class Cur_Score : MonoBehaviour {
 		}
 
 		// Only positive x counts, rounded up, so x = 12.3 shows 13.
-		if (player.transform.position.x > 0 && cur_score >= check_cur_score) {
+		if (player != null && player.transform.position.x > 0 && cur_score >= check_cur_score) {
 			cur_score = Mathf.CeilToInt (player.transform.position.x);
 			check_cur_score = cur_score;
 		}

@@ -14,6 +14,8 @@ public class Particle_Target : MonoBehaviour {
 		if (target == null) {
 			target = GameObject.FindGameObjectWithTag ("Player");
 		}
-		transform.position = target.transform.position;
+		if (target != null) {
+			transform.position = target.transform.position;
+		}
 	}
 }

@@ -168,6 +168,7 @@ public class FindTests : Scene
         random.gameObject.AddComponent<Random_Animation>();
         Play(1);
         Assert.InRange(random["Idle"].normalizedTime, 0.0001f, 1f);
+        Assert.Same(clip, random.GetComponent<Random_Animation>().anim_clip);
         play.Play_Anim();
         Play(1);
         Assert.True(once.isPlaying);

@@ -53,7 +53,7 @@ public class Left_to_reload : MonoBehaviour {
 		// Waits until the fail sound's clone is gone, then ends the scene toward level CurLevel +
 		// 1.
 		if (chek_NO_fin && !SceneFadeInOut.Fading) {
-			check_Sound_NO_Fin_Level = GameObject.Find ("NO_findedItem(Clone)") as GameObject;
+			check_Sound_NO_Fin_Level = GameObject.Find ("NO_findedItem(Clone)");
 			if (check_Sound_NO_Fin_Level == null) {
 				GameObject.Find ("SceneFadeInOut").GetComponent<SceneFadeInOut>().EndScene (Check_Levels.CurLevel + 1);
 			}

@@ -11,7 +11,7 @@ public class Magaz_frame : MonoBehaviour {
 	void Update () {
 
 		// Finds the selected player model by name every frame and snaps the frame onto it.
-		GameObject player_model = GameObject.Find ("Magaz_player_" + Load_Prefs.player) as GameObject;
+		GameObject player_model = GameObject.Find ("Magaz_player_" + Load_Prefs.player);
 		transform.position = player_model.transform.position;
 	}
 }

@@ -5,7 +5,6 @@ public class Music : MonoBehaviour {
 	public GameObject Stop_music;
 
 	public bool isMenu;
-	GameObject temp;
 	// Use this for initialization
 
 	void Awake () {

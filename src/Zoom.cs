@@ -5,7 +5,6 @@ public class Zoom : MonoBehaviour {
 	/// Separate flag from Zoom_Manager.zoom; only Zoom_Manager.zoom drives scaling.
 	/// </summary>
 	public static bool zoom;
-	GameObject temp;
 	// Use this for initialization
 	void Start () {
 		zoom = false;

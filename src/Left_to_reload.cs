@@ -24,7 +24,7 @@ public class Left_to_reload : MonoBehaviour {
 		refresh = false;
 		chek_NO_fin = false;
 		TextMesh_ = (TextMesh) this.GetComponent("TextMesh");
-		TextMesh_.text = string.Empty + Cur_Count_Click.ToString();
+		TextMesh_.text = Cur_Count_Click.ToString();
 		
 		
 
@@ -37,7 +37,7 @@ public class Left_to_reload : MonoBehaviour {
 
 		if (refresh) 
 		{
-			TextMesh_.text = string.Empty + Cur_Count_Click.ToString();
+			TextMesh_.text = Cur_Count_Click.ToString();
 			refresh = false;
 		}
 

@@ -27,7 +27,7 @@ public class Move_Background : MonoBehaviour
     {
         float new_pos_x = speed_BackGround * Time.fixedDeltaTime;
         // Rounded to three decimals, e.g. 12.34567 becomes 12.346.
-        float new_moveX = (Mathf.Round((transform.position.x + new_pos_x) * 1000)) / 1000;
+        float new_moveX = Mathf.Round((transform.position.x + new_pos_x) * 1000) / 1000;
         // The background only scrolls while the player object exists.
         if (player != null)
         {
@@ -39,7 +39,7 @@ public class Move_Background : MonoBehaviour
         check_dist = PlayerX - SegmentX;
         // Once the camera is more than 15 units past this segment it jumps 30 units ahead, so two
         // 30-unit-spaced segments keep leapfrogging.
-        if (check_dist > (15))
+        if (check_dist > 15)
         {
             transform.position = new Vector2(transform.position.x + 30, transform.position.y);
         }
